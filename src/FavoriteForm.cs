@@ -935,8 +935,15 @@ namespace VN_D5_SwitchScreen
 		{
 			checked
 			{
+				// Under Mono, SelectionChanged is also raised while no row is selected (a click
+				// clears the selection before selecting its row, and so does disposing the grid),
+				// and while a row is being added, before its values are set.
+				if (dataGridView1.SelectedRows.Count == 0)
+				{
+					return;
+				}
 				int index = dataGridView1.SelectedRows[0].Index;
-				if (!string.IsNullOrEmpty(dataGridView1.Rows[index].Cells[0].Value.ToString()))
+				if (!string.IsNullOrEmpty((string)dataGridView1.Rows[index].Cells[0].Value))
 				{
 					btnDel.Enabled = true;
 					if (index < 1)
@@ -984,9 +991,9 @@ namespace VN_D5_SwitchScreen
 							if (xmlReadWrite.Seq[no].CamViewNo[i] != -1)
 							{
 								// For pattern 1 a step is a camera index from 0 to 255. For the
-								// other patterns, a value from 1 to 64 is looked up as a user
-								// view, and any other value is checked as a default view number
-								// such as 4003.
+								// other patterns, a value from 1 to 64 is a user view numbered
+								// from 1 (View[value - 1]), and any other value is checked as a
+								// default view number such as 4003.
 								if (xmlReadWrite.Seq[no].Pattern == 1)
 								{
 									if (xmlReadWrite.Seq[no].CamViewNo[i] >= 0 && xmlReadWrite.Seq[no].CamViewNo[i] < 256 && CommonClass.JudgeRegCam(xmlReadWrite.Camera[xmlReadWrite.Seq[no].CamViewNo[i]]))
@@ -997,7 +1004,7 @@ namespace VN_D5_SwitchScreen
 								}
 								else if (xmlReadWrite.Seq[no].CamViewNo[i] > 0 && xmlReadWrite.Seq[no].CamViewNo[i] <= 64)
 								{
-									if (CommonClass.JudgeRegView(xmlReadWrite.View[xmlReadWrite.Seq[no].CamViewNo[i]], xmlReadWrite.Camera))
+									if (CommonClass.JudgeRegView(xmlReadWrite.View[xmlReadWrite.Seq[no].CamViewNo[i] - 1], xmlReadWrite.Camera))
 									{
 										result = true;
 										break;

@@ -169,7 +169,6 @@ namespace VN_D5_SwitchScreen
             this.MenuItemBtnRow.Name = "MenuItemBtnRow";
             this.MenuItemBtnRow.Size = new System.Drawing.Size(164, 22);
             this.MenuItemBtnRow.Text = "ボタン表示行";
-            this.MenuItemBtnRow.Click += new System.EventHandler(this.MenuItemRow1_Click);
             // 
             // MenuItemRow1
             // 
