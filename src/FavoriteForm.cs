@@ -550,6 +550,9 @@ namespace VN_D5_SwitchScreen
 				{
 					graphics.DrawString((i + 1).ToString(), font, Brushes.Black, rectArray[i], stringFormat);
 				}
+				stringFormat.Dispose();
+				font.Dispose();
+				graphics.Dispose();
 				pictureBox1.Invalidate();
 			}
 		}

@@ -210,8 +210,10 @@ namespace VN_D5_SwitchScreen
 
             // 標準位置で表示
             frm.ShowDialog(this);
-            // Compare the old count before copying the dialog's values back; after the copy both
-            // counts would match and the buttons would never be cleared.
+            // The selection is copied back first, so the buttons are drawn from it below. The old
+            // count is compared before it is copied; after the copy both counts would match and
+            // the buttons would never be cleared.
+            this.xmlReadWrite.SelDecorder = frm.SelDecorder;
             if ((this.xmlReadWrite.NumDecorder > 0) && (frm.NumDecorder == 0))
             {
                 // デコーダーの登録件数が1以上から0になった場合はお気に入りボタンクリア
@@ -221,7 +223,6 @@ namespace VN_D5_SwitchScreen
             }
 
             this.xmlReadWrite.NumDecorder = frm.NumDecorder;
-            this.xmlReadWrite.SelDecorder = frm.SelDecorder;
             this.xmlReadWrite.DecorderInf = frm.DecorderInf;
 
             frm.Dispose();
@@ -797,7 +798,14 @@ namespace VN_D5_SwitchScreen
                     this.favBtnCtl[i].Location = p;
                     // Font size scales with width only; at large size (1080 wide) a default font
                     // grows by a factor of 1.5.
+                    Font oldFont = this.favBtnCtl[i].Font;
                     this.favBtnCtl[i].Font = new Font(this.defFontNameBtn, (float)(this.defFontSizeBtn * ((double)this.Width / this.defFormWidth)), FontStyle.Regular);
+                    // Until the first resize the buttons show the form's font, which stays; only
+                    // a font made here is released once it is replaced.
+                    if (object.ReferenceEquals(oldFont, this.Font) == false)
+                    {
+                        oldFont.Dispose();
+                    }
                 }
             }
 
@@ -841,6 +849,7 @@ namespace VN_D5_SwitchScreen
             // The "Enable" value under AutoRotation decides whether the form is forced back to
             // landscape; when the key or value is missing nothing is changed.
             bool rotLock = System.Convert.ToBoolean(myReg.GetValue("Enable", 0));
+            myReg.Close();
             if (rotLock == false)
             {
                 return;

@@ -169,7 +169,10 @@ public class MaxByteLengthTextBox : TextBox {
 		//文字列をバイト列に変換
 		byte[] bytes = enc.GetBytes ( target );
 		//バイト配列へ変換し、指定したバイト数で取得する
-		return enc.GetString ( bytes , startPos - 1 , byteSize );
+		//(2バイト文字の途中で切れた場合、その1バイト目は文字にしない)
+		char[] chars = new char[byteSize];
+		int length = enc.GetDecoder ().GetChars ( bytes , startPos - 1 , byteSize , chars , 0 , false );
+		return new string ( chars , 0 , length );
 	}
 	#endregion
 

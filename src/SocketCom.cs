@@ -24,7 +24,8 @@ namespace VN_D5_SwitchScreen
       string basicString = this.GetBasicString(decorder.UserName, decorder.Password);
       string str1 = Environment.NewLine + Environment.NewLine;
       // The request ends with a blank line, so the header block is terminated and no body is sent.
-      string cmd = "GET /newlang1/VN-D5.xml HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Authorization: Basic " + basicString + str1;
+      // It asks the decoder to close the connection, which ends the response that RcvResponse reads.
+      string cmd = "GET /newlang1/VN-D5.xml HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Connection: close" + Environment.NewLine + "Authorization: Basic " + basicString + str1;
       if (!this.SendCommand(cmd))
       {
         this.ReleaseSocket();
@@ -82,7 +83,7 @@ namespace VN_D5_SwitchScreen
       string str = Environment.NewLine + Environment.NewLine;
       // The layout value is inserted into the query unencoded, so it must not contain spaces or
       // line breaks.
-      string cmd = "GET /api/param?video.output.layout=" + no + " HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Authorization: Basic " + basicString + str;
+      string cmd = "GET /api/param?video.output.layout=" + no + " HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Connection: close" + Environment.NewLine + "Authorization: Basic " + basicString + str;
       if (!this.SendCommand(cmd))
       {
         this.ReleaseSocket();
@@ -122,6 +123,7 @@ namespace VN_D5_SwitchScreen
       catch (Exception ex)
       {
         CommonClass.LogOutput(ex.ToString());
+        this.ReleaseSocket();
         throw;
       }
     }
@@ -156,6 +158,7 @@ namespace VN_D5_SwitchScreen
       catch (Exception ex)
       {
         CommonClass.LogOutput(ex.ToString());
+        this.ReleaseSocket();
         throw;
       }
       return true;
@@ -165,18 +168,19 @@ namespace VN_D5_SwitchScreen
     {
       this.resData = string.Empty;
       byte[] buffer = new byte[65536];
+      char[] chars = new char[Encoding.UTF8.GetMaxCharCount(buffer.Length)];
+      Decoder decoder = Encoding.UTF8.GetDecoder();
       try
       {
         this.sock.ReceiveTimeout = 10000;
-        // Reads until the peer closes the connection, so the response is complete only when the
-        // decoder closes the socket; each 10 second receive timeout throws.
+        // Reads until the peer closes the connection, which the request asks for; a 10 second
+        // receive timeout throws.
         while (true)
         {
           int length = this.sock.Receive(buffer, buffer.Length, SocketFlags.None);
-          // Each chunk is decoded separately, so a multibyte character split across two reads can
-          // be garbled.
+          // One decoder for all chunks keeps a multibyte character split across two reads whole.
           if (length != 0)
-            this.resData += Encoding.UTF8.GetString(buffer, 0, length);
+            this.resData += new string(chars, 0, decoder.GetChars(buffer, 0, length, chars, 0));
           else
             break;
         }
@@ -184,6 +188,7 @@ namespace VN_D5_SwitchScreen
       catch (Exception ex)
       {
         CommonClass.LogOutput(ex.ToString());
+        this.ReleaseSocket();
         throw;
       }
       if (this.resData.Length >= 1)
@@ -225,6 +230,7 @@ namespace VN_D5_SwitchScreen
       catch (Exception ex)
       {
         CommonClass.LogOutput(ex.ToString());
+        this.ReleaseSocket();
         throw;
       }
     }
@@ -279,6 +285,7 @@ namespace VN_D5_SwitchScreen
       catch (Exception ex)
       {
         CommonClass.LogOutput(ex.ToString());
+        this.ReleaseSocket();
         throw;
       }
     }

@@ -27,8 +27,8 @@ namespace VN_D5_SwitchScreen
       // mnemonic prefix.
       this.lblCorp.Text = "(C)2018 DORMELIA Public && Industrial Systems Corporation";
       // The about box shows whatever icon the running executable carries.
-      Icon icon = Icon.ExtractAssociatedIcon(Process.GetCurrentProcess().MainModule.FileName);
-      this.pictureBox1.Image = (Image) ((Icon) icon).ToBitmap();
+      using (Icon icon = Icon.ExtractAssociatedIcon(Process.GetCurrentProcess().MainModule.FileName))
+        this.pictureBox1.Image = (Image) ((Icon) icon).ToBitmap();
     }
 
     private void btnOK_Click(object sender, EventArgs e) => this.Close();

@@ -229,6 +229,11 @@ namespace VN_D5_SwitchScreen
         /// <returns>正常の場合:true  異常の場合:false</returns>
         public bool WriteToolFile()
         {
+            //認証ファイルが書きこめることを先に確かめる(書けない場合、保存されないキーで暗号化したパスワードを保存しない)
+            if (false == this.WriteAuthFile())
+            {
+                return false;
+            }
 
             //XMLファイルを開く
             if (false == this.LoadSettingFile(Application.StartupPath + "\\VN-D5_SwitchScreen.xml"))
@@ -267,9 +272,7 @@ namespace VN_D5_SwitchScreen
             }
 
             //認証ファイルを書きこむ
-            this.WriteAuthFile();
-
-            return true;
+            return this.WriteAuthFile();
         }
 
         /// <summary>
@@ -476,10 +479,14 @@ namespace VN_D5_SwitchScreen
                     CommonClass.LogOutput(Path + "タグがありません。");
                     return false;
                 }
-                // Pattern decides how many regCam entries are read. A value above 16 would
-                // overflow CamNo (16 entries), and a non-numeric value throws FormatException
-                // rather than returning false.
-                this.View[i].Pattern = Convert.ToInt32(Value);
+                // Pattern decides how many regCam entries are read, at most the 16 of CamNo.
+                int pattern;
+                if ((false == int.TryParse(Value, out pattern)) || (pattern > 16))
+                {
+                    CommonClass.LogOutput(Path + "タグの値が不正です。");
+                    return false;
+                }
+                this.View[i].Pattern = pattern;
                 for (int j = 0; j < this.View[i].Pattern; j++)
                 {
                     Path = "//RegView[@ID=" + i.ToString("00") + "]/regCam[@ID=" + j.ToString("00") + "]";
@@ -525,7 +532,13 @@ namespace VN_D5_SwitchScreen
                     CommonClass.LogOutput(Path + "タグがありません。");
                     return false;
                 }
-                this.Seq[i].Pattern = Convert.ToInt32(Value);
+                int pattern;
+                if (false == int.TryParse(Value, out pattern))
+                {
+                    CommonClass.LogOutput(Path + "タグの値が不正です。");
+                    return false;
+                }
+                this.Seq[i].Pattern = pattern;
                 // All 16 regDisp entries are always read, whatever splitPattern says.
                 for (int j = 0; j < 16; j++)
                 {
@@ -1004,13 +1017,7 @@ namespace VN_D5_SwitchScreen
                 XmlNodeList xmlNodes = this.xmlDoc.SelectNodes(path);
                 if (0 < xmlNodes.Count)
                 {
-                    // Entities in the value are first undone so that text already escaped is not
-                    // escaped twice. This means a literal "&lt;" typed by the user is saved as
-                    // "<".
-                    value = value.Replace("&lt;","<");
-                    value = value.Replace("&gt;",">");
-                    value = value.Replace("&amp;","&");
-
+                    // The value is the text as entered, so a literal "&lt;" is kept as typed.
                     // & must be escaped before < and >, otherwise the & in the new &lt; and &gt;
                     // would be escaped again.
                     value = value.Replace("&","&amp;");
@@ -1055,9 +1062,11 @@ namespace VN_D5_SwitchScreen
                     try
                     {
                         // GetAttribute returns an empty string, not null, when the attribute is
-                        // missing. A missing Num or Select then reaches Convert.ToInt32 and throws
-                        // instead of being logged.
-                        tmp = xmlElement.GetAttribute(attr);
+                        // missing, so a missing attribute is returned as null here.
+                        if (xmlElement.HasAttribute(attr))
+                        {
+                            tmp = xmlElement.GetAttribute(attr);
+                        }
                     }
                     catch (Exception e)
                     {

@@ -7,6 +7,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Xml;
 
 namespace DecoderStub
@@ -21,15 +22,23 @@ namespace DecoderStub
             Console.WriteLine("decoder stand-in listening on 127.0.0.1:" + args[0]);
             while (true)
             {
-                // One request per connection; closing the connection ends the answer.
-                using (TcpClient client = listener.AcceptTcpClient())
+                // As an HTTP/1.1 server, a connection stays open for further requests until the
+                // client asks to close it or closes it.
+                TcpClient client = listener.AcceptTcpClient();
+                new Thread(() =>
                 {
-                    Answer(client.GetStream(), args[1], args[2], file);
-                }
+                    using (client)
+                    {
+                        while (Answer(client.GetStream(), args[1], args[2], file))
+                        {
+                        }
+                    }
+                }) { IsBackground = true }.Start();
             }
         }
 
-        private static void Answer(NetworkStream stream, string user, string password, string file)
+        /// <summary>Answers one request; false when the connection is to be closed.</summary>
+        private static bool Answer(NetworkStream stream, string user, string password, string file)
         {
             string nl = Environment.NewLine;
             string request = string.Empty;
@@ -39,7 +48,7 @@ namespace DecoderStub
                 int length = stream.Read(buffer, 0, buffer.Length);
                 if (length == 0)
                 {
-                    return;
+                    return false;
                 }
                 request += Encoding.UTF8.GetString(buffer, 0, length);
             }
@@ -77,8 +86,13 @@ namespace DecoderStub
                 status = "404 Not Found";
             }
 
-            byte[] response = Encoding.UTF8.GetBytes("HTTP/1.1 " + status + nl + "Content-Type: text/plain; charset=utf-8" + nl + "Connection: close" + nl + nl + body);
+            bool close = Array.IndexOf(lines, "Connection: close") >= 0;
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            string header = "HTTP/1.1 " + status + nl + "Content-Type: text/plain; charset=utf-8" + nl + "Content-Length: " + bytes.Length + nl + (close ? "Connection: close" + nl : string.Empty) + nl;
+            byte[] response = Encoding.UTF8.GetBytes(header);
             stream.Write(response, 0, response.Length);
+            stream.Write(bytes, 0, bytes.Length);
+            return !close;
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -91,6 +92,34 @@ namespace VN_D5_SwitchScreen.Tests
 
             Assert.Equal(caption == null ? new string[0] : new[] { caption }, Ui.Dialogs(() => switched = new SocketCom().SwitchLayout(decorder, code), Ui.Answer(DialogResult.OK)));
             Assert.Equal(caption == null, switched);
+        }
+
+        [Fact]
+        public void SettingsWhoseCharacterIsSplitBetweenTwoReadsAreSavedWhole()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string nl = Environment.NewLine;
+            byte[] answer = Encoding.UTF8.GetBytes("HTTP/1.1 200 OK" + nl + nl + "<Name>玄関</Name>" + nl + nl);
+            int split = Encoding.UTF8.GetByteCount("HTTP/1.1 200 OK" + nl + nl + "<Name>") + 1;
+            new Thread(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = client.GetStream();
+                    stream.Read(new byte[4096], 0, 4096);
+                    stream.Write(answer, 0, split);
+                    Thread.Sleep(300);
+                    stream.Write(answer, split, answer.Length - split);
+                }
+            }) { IsBackground = true }.Start();
+            DecorderInf decorder = new DecorderInf { DecIP = "127.0.0.1", PortNo = ((IPEndPoint)listener.LocalEndpoint).Port, UserName = "admin", Password = "secret" };
+            string file = Path.GetTempFileName();
+
+            Assert.True(new SocketCom().ReadDecorder(decorder, file));
+            Assert.Equal("<Name>玄関</Name>", File.ReadAllText(file));
+            listener.Stop();
+            File.Delete(file);
         }
 
         /// <summary>

@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -64,6 +67,28 @@ namespace VN_D5_SwitchScreen.Tests
                 Ui.Answer(DialogResult.OK)));
             Assert.Equal(1, form.NumDecorder);
             Assert.Equal(string.Empty, xml.DecorderInf[1].DecName);
+        }
+
+        [Fact]
+        public void APastedNameIsCutToItsByteLimitAtAWholeCharacter()
+        {
+            using (DecorderEntForm form = new DecorderEntForm())
+            {
+                MaxByteLengthTextBox name = Ui.Field<MaxByteLengthTextBox>(form, "txtDecorderName");
+                // Copied in another program: Mono's own clipboard keeps only ASCII in the Text format.
+                ProcessStartInfo copy = new ProcessStartInfo("xclip", "-selection clipboard") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+                using (Process xclip = Process.Start(copy))
+                {
+                    byte[] text = Encoding.UTF8.GetBytes("ABCあいうえおかきくけこさしすせそ");
+                    xclip.StandardInput.BaseStream.Write(text, 0, text.Length);
+                    xclip.StandardInput.Close();
+                    xclip.WaitForExit();
+                }
+                object[] paste = { Message.Create(name.Handle, 0x0302, IntPtr.Zero, IntPtr.Zero) };
+                typeof(MaxByteLengthTextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(name, paste);
+
+                Assert.Equal("ABCあいうえおかきくけこさしすせ", name.Text);
+            }
         }
 
         /// <summary>Fills the entry dialog (null keeps a field) and presses OK.</summary>

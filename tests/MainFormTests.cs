@@ -77,6 +77,27 @@ namespace VN_D5_SwitchScreen.Tests
             Assert.NotEqual(key, AuthKey());
         }
 
+        [Fact]
+        public void WithoutTheAuthFileNothingIsSavedAndTheSavedPasswordStaysReadable()
+        {
+            XmlReadWrite xml = new XmlReadWrite();
+            xml.ReadToolFile();
+            xml.NumDecorder = 1;
+            xml.DecorderInf[0].DecName = "Hall";
+            xml.DecorderInf[0].Password = "secret";
+            Assert.True(xml.WriteToolFile());
+            string auth = Path.Combine(Application.StartupPath, "VN-D5_Auth.xml");
+            string kept = File.ReadAllText(auth);
+            File.Delete(auth);
+            xml.DecorderInf[0].DecName = "Gate";
+
+            Assert.False(xml.WriteToolFile());
+            File.WriteAllText(auth, kept);
+            xml = new XmlReadWrite();
+            xml.ReadToolFile();
+            Assert.Equal(new[] { "Hall", "secret" }, new[] { xml.DecorderInf[0].DecName, xml.DecorderInf[0].Password });
+        }
+
         private static string AuthKey()
         {
             XmlDocument doc = new XmlDocument();
