@@ -22,10 +22,10 @@ namespace VN_D5_SwitchScreen
         return false;
       }
       string basicString = this.GetBasicString(decorder.UserName, decorder.Password);
-      string str1 = Environment.NewLine + Environment.NewLine;
+      string headerEnd = Environment.NewLine + Environment.NewLine;
       // The request ends with a blank line, so the header block is terminated and no body is sent.
       // It asks the decoder to close the connection, which ends the response that RcvResponse reads.
-      string cmd = "GET /newlang1/VN-D5.xml HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Connection: close" + Environment.NewLine + "Authorization: Basic " + basicString + str1;
+      string cmd = "GET /newlang1/VN-D5.xml HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Connection: close" + Environment.NewLine + "Authorization: Basic " + basicString + headerEnd;
       if (!this.SendCommand(cmd))
       {
         this.ReleaseSocket();
@@ -43,20 +43,20 @@ namespace VN_D5_SwitchScreen
       }
       // The body starts after the first blank line; if none exists IndexOf returns -1 and the
       // substring starts two characters in.
-      string str2 = this.resData.Substring(checked (this.resData.IndexOf(str1) + str1.Length));
+      string body = this.resData.Substring(checked (this.resData.IndexOf(headerEnd) + headerEnd.Length));
       // Cuts off the last two line breaks and whatever follows each, so trailing lines are not
       // written to the file; a body with fewer line breaks throws here.
       for (int index = 0; index < 2; ++index)
-        str2 = str2.Substring(0, str2.LastIndexOf(Environment.NewLine));
+        body = body.Substring(0, body.LastIndexOf(Environment.NewLine));
       try
       {
         // Overwrites any existing file rather than appending.
         using (StreamWriter streamWriter = new StreamWriter(fileName, false))
-          streamWriter.Write(str2);
+          streamWriter.Write(body);
       }
-      catch (IOException ex)
+      catch (IOException)
       {
-        int num = (int) MessageBox.Show("別のプロセスで使用中の為" + Environment.NewLine + fileName + "に保存できませんでした。", "ファイル保存失敗", MessageBoxButtons.OK);
+        MessageBox.Show("別のプロセスで使用中の為" + Environment.NewLine + fileName + "に保存できませんでした。", "ファイル保存失敗", MessageBoxButtons.OK);
         this.ReleaseSocket();
         return false;
       }
@@ -80,10 +80,10 @@ namespace VN_D5_SwitchScreen
         return false;
       }
       string basicString = this.GetBasicString(decorder.UserName, decorder.Password);
-      string str = Environment.NewLine + Environment.NewLine;
+      string headerEnd = Environment.NewLine + Environment.NewLine;
       // The layout value is inserted into the query unencoded, so it must not contain spaces or
       // line breaks.
-      string cmd = "GET /api/param?video.output.layout=" + no + " HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Connection: close" + Environment.NewLine + "Authorization: Basic " + basicString + str;
+      string cmd = "GET /api/param?video.output.layout=" + no + " HTTP/1.1" + Environment.NewLine + "Host: " + decorder.DecIP + Environment.NewLine + "Connection: close" + Environment.NewLine + "Authorization: Basic " + basicString + headerEnd;
       if (!this.SendCommand(cmd))
       {
         this.ReleaseSocket();
@@ -110,14 +110,13 @@ namespace VN_D5_SwitchScreen
       try
       {
         this.sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        IAsyncResult asyncResult = this.sock.BeginConnect(IPAddress.Parse(ip), port, (AsyncCallback) null, (object) null);
+        IAsyncResult asyncResult = this.sock.BeginConnect(IPAddress.Parse(ip), port, null, null);
         // Waits at most 10 seconds; on timeout false is returned while the pending connect is left
         // to the caller's ReleaseSocket.
-        bool flag = asyncResult.AsyncWaitHandle.WaitOne(10000);
-        if (flag && this.sock.Connected)
+        if (asyncResult.AsyncWaitHandle.WaitOne(10000) && this.sock.Connected)
           return true;
-        int num = (int) MessageBox.Show("デコーダーへの接続に失敗しました。" + Environment.NewLine + "IPアドレス、ポート番号を確認してください。", "接続エラー");
-        CommonClass.LogOutput("接続済みの呼び出し先が一定の時間を過ぎても正しく応答しなかったため、接続できませんでした。または接続済みのホストが応答しなかったため、確立された接続は失敗しました。 " + ip + ":" + (object) port);
+        MessageBox.Show("デコーダーへの接続に失敗しました。" + Environment.NewLine + "IPアドレス、ポート番号を確認してください。", "接続エラー");
+        CommonClass.LogOutput("接続済みの呼び出し先が一定の時間を過ぎても正しく応答しなかったため、接続できませんでした。または接続済みのホストが応答しなかったため、確立された接続は失敗しました。 " + ip + ":" + port);
         return false;
       }
       catch (Exception ex)
@@ -135,10 +134,7 @@ namespace VN_D5_SwitchScreen
       if (username == null || password == null)
         return string.Empty;
       // Basic authentication encodes "user:password" as UTF-8 then Base64.
-      string s = string.Format("{0}:{1}", (object) username, (object) password);
-      byte[] bytes = Encoding.UTF8.GetBytes(s);
-      string base64String = Convert.ToBase64String(bytes);
-      return base64String;
+      return Convert.ToBase64String(Encoding.UTF8.GetBytes(string.Format("{0}:{1}", username, password)));
     }
 
     private bool SendCommand(string cmd)
@@ -151,7 +147,7 @@ namespace VN_D5_SwitchScreen
         this.sock.SendTimeout = 10000;
         if (this.sock.Send(bytes, bytes.Length, SocketFlags.None) != bytes.Length)
         {
-          int num = (int) MessageBox.Show("送信に失敗しました。", "接続エラー");
+          MessageBox.Show("送信に失敗しました。", "接続エラー");
           return false;
         }
       }
@@ -193,36 +189,32 @@ namespace VN_D5_SwitchScreen
       }
       if (this.resData.Length >= 1)
         return true;
-      int num = (int) MessageBox.Show("デコーダーからの応答がありません。", "応答なし");
+      MessageBox.Show("デコーダーからの応答がありません。", "応答なし");
       CommonClass.LogOutput("レスポンスを受信できませんでした。");
       return false;
     }
 
     private bool ChkCGIResponse()
     {
-      bool flag = false;
       if (string.IsNullOrEmpty(this.resData))
-        return flag;
+        return false;
       try
       {
         // The status code is the three characters after "HTTP/1.1 ", e.g. "HTTP/1.1 401
         // Unauthorized" gives 401; a shorter first line throws.
-        int num = Convert.ToInt32(this.resData.Replace(Environment.NewLine, "\n").Split(new char[1]
-        {
-          '\n'
-        })[0].Substring(checked ("HTTP/1.1".Length + 1), 3));
-        switch (num)
+        int status = Convert.ToInt32(this.resData.Replace(Environment.NewLine, "\n").Split('\n')[0].Substring(checked ("HTTP/1.1".Length + 1), 3));
+        switch (status)
         {
           case 200:
             return true;
           case 401:
-            int num2 = (int) MessageBox.Show("認証に失敗しました。" + Environment.NewLine + "ユーザー名、パスワードを確認してください。", "認証エラー");
+            MessageBox.Show("認証に失敗しました。" + Environment.NewLine + "ユーザー名、パスワードを確認してください。", "認証エラー");
             break;
           case 409:
-            int num3 = (int) MessageBox.Show("VN-D5は指定されたパラメータに対応していません。", "応答エラー");
+            MessageBox.Show("VN-D5は指定されたパラメータに対応していません。", "応答エラー");
             break;
           default:
-            int num4 = (int) MessageBox.Show("応答エラーが返されました。ステータスコード：" + (object) num, "応答エラー");
+            MessageBox.Show("応答エラーが返されました。ステータスコード：" + status, "応答エラー");
             break;
         }
         return false;
@@ -237,47 +229,43 @@ namespace VN_D5_SwitchScreen
 
     private bool ChkAPIResponse()
     {
-      bool flag = false;
       if (string.IsNullOrEmpty(this.resData))
-        return flag;
+        return false;
       try
       {
-        int num = Convert.ToInt32(this.resData.Replace(Environment.NewLine, "\n").Split(new char[1]
-        {
-          '\n'
-        })[0].Substring(checked ("HTTP/1.1".Length + 1), 3));
-        switch (num)
+        int status = Convert.ToInt32(this.resData.Replace(Environment.NewLine, "\n").Split('\n')[0].Substring(checked ("HTTP/1.1".Length + 1), 3));
+        switch (status)
         {
           case 200:
-            string str = Environment.NewLine + Environment.NewLine;
-            string body = this.resData.Substring(checked (this.resData.IndexOf(str) + str.Length));
+            string headerEnd = Environment.NewLine + Environment.NewLine;
+            string body = this.resData.Substring(checked (this.resData.IndexOf(headerEnd) + headerEnd.Length));
             // A 200 HTTP reply still carries a per-parameter result: the three digits after
             // "video.output.layout&" decide success, e.g. "video.output.layout&404" means the view
             // is not registered.
-            int int32 = Convert.ToInt32(body.Substring(checked (body.IndexOf("video.output.layout&") + "video.output.layout&".Length), 3));
-            switch (int32)
+            int layoutStatus = Convert.ToInt32(body.Substring(checked (body.IndexOf("video.output.layout&") + "video.output.layout&".Length), 3));
+            switch (layoutStatus)
             {
               case 200:
                 return true;
               case 404:
-                int num2 = (int) MessageBox.Show("指定されたカメラ/ビュー/シーケンシャルは登録されていません。", "応答エラー");
+                MessageBox.Show("指定されたカメラ/ビュー/シーケンシャルは登録されていません。", "応答エラー");
                 break;
               case 503:
-                int num3 = (int) MessageBox.Show("設定モード中は画面切り替えはできません。", "応答エラー");
+                MessageBox.Show("設定モード中は画面切り替えはできません。", "応答エラー");
                 break;
               default:
-                int num4 = (int) MessageBox.Show("応答エラーが返されました。ステータスコード：" + (object) int32, "応答エラー");
+                MessageBox.Show("応答エラーが返されました。ステータスコード：" + layoutStatus, "応答エラー");
                 break;
             }
             break;
           case 401:
-            int num5 = (int) MessageBox.Show("認証に失敗しました。" + Environment.NewLine + "ユーザー名、パスワードを確認してください。", "認証エラー");
+            MessageBox.Show("認証に失敗しました。" + Environment.NewLine + "ユーザー名、パスワードを確認してください。", "認証エラー");
             break;
           case 409:
-            int num6 = (int) MessageBox.Show("VN-D5は指定されたパラメータに対応していません。", "応答エラー");
+            MessageBox.Show("VN-D5は指定されたパラメータに対応していません。", "応答エラー");
             break;
           default:
-            int num7 = (int) MessageBox.Show("応答エラーが返されました。ステータスコード：" + (object) num, "応答エラー");
+            MessageBox.Show("応答エラーが返されました。ステータスコード：" + status, "応答エラー");
             break;
         }
         return false;
