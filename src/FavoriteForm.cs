@@ -378,9 +378,9 @@ namespace VN_D5_SwitchScreen
 				// The wait cursor covers only the file parse, and the default cursor is restored
 				// before any message box.
 				Cursor.Current = Cursors.WaitCursor;
-				bool flag = xmlReadWrite.ReadDecorderFile(fileName);
+				bool ret = xmlReadWrite.ReadDecorderFile(fileName);
 				Cursor.Current = Cursors.Default;
-				if (!flag)
+				if (!ret)
 				{
 					MessageBox.Show(fileName + "はVN-D5の設定ファイルではありません。", "デコーダー設定ファイルエラー", MessageBoxButtons.OK);
 					return;
@@ -404,22 +404,21 @@ namespace VN_D5_SwitchScreen
 			{
 				if (TreeView1.SelectedNode.FirstNode == null)
 				{
-					int num = -1;
-					int num2 = 19;
-					for (int i = 0; i <= num2; i++)
+					int emptyRow = -1;
+					for (int i = 0; i < 20; i++)
 					{
 						if (string.IsNullOrEmpty(dataGridView1.Rows[i].Cells[0].Value.ToString()))
 						{
-							num = i;
+							emptyRow = i;
 							break;
 						}
 					}
-					if (num != -1)
+					if (emptyRow != -1)
 					{
-						dataGridView1.Rows[num].Cells[2].Value = TreeView1.SelectedNode.Text;
-						dataGridView1.Rows[num].Cells[0].Value = TreeView1.SelectedNode.Tag;
-						dataGridView1.Rows[num].Cells[2].Style.ForeColor = Color.Black;
-						dataGridView1.Rows[num].Selected = true;
+						dataGridView1.Rows[emptyRow].Cells[2].Value = TreeView1.SelectedNode.Text;
+						dataGridView1.Rows[emptyRow].Cells[0].Value = TreeView1.SelectedNode.Tag;
+						dataGridView1.Rows[emptyRow].Cells[2].Style.ForeColor = Color.Black;
+						dataGridView1.Rows[emptyRow].Selected = true;
 						BtnEnable();
 					}
 				}
@@ -545,8 +544,7 @@ namespace VN_D5_SwitchScreen
 			graphics.DrawRectangles(Pens.Blue, rectArray);
 			checked
 			{
-				int num = rectArray.Length - 1;
-				for (int i = 0; i <= num; i++)
+				for (int i = 0; i < rectArray.Length; i++)
 				{
 					graphics.DrawString((i + 1).ToString(), font, Brushes.Black, rectArray[i], stringFormat);
 				}
@@ -563,32 +561,29 @@ namespace VN_D5_SwitchScreen
 		/// </summary>
 		private void DispTreeView()
 		{
-			TreeNode treeNode = new TreeNode("カメラ");
-			TreeNode[] array = SetNodeCam();
+			TreeNode camNode = new TreeNode("カメラ");
+			TreeNode[] camNodes = SetNodeCam();
 			checked
 			{
 				if (numCam > 0)
 				{
 					TreeView1.Enabled = true;
 					btnEnt.Enabled = true;
-					treeNode.Nodes.AddRange(array);
-					TreeNode treeNode2 = new TreeNode("ビュー");
-					TreeNode[] array2 = SetNodeView();
-					treeNode2.Nodes.AddRange(array2);
-					TreeNode treeNode3 = new TreeNode("シーケンシャル");
-					TreeNode[] array3 = SetNodeSeq();
-					treeNode3.Nodes.AddRange(array3);
-					TreeNode[] nodes = new TreeNode[]
+					camNode.Nodes.AddRange(camNodes);
+					TreeNode viewNode = new TreeNode("ビュー");
+					viewNode.Nodes.AddRange(SetNodeView());
+					TreeNode seqNode = new TreeNode("シーケンシャル");
+					seqNode.Nodes.AddRange(SetNodeSeq());
+					TreeView1.Nodes.AddRange(new TreeNode[]
 					{
-						treeNode,
-						treeNode2,
-						treeNode3
-					};
-					TreeView1.Nodes.AddRange(nodes);
+						camNode,
+						viewNode,
+						seqNode
+					});
 					TreeView1.ExpandAll();
 					// Stores the starting selection in selectNode so that TreeView1_Enter has a
 					// node to un-highlight.
-					TreeView1.SelectedNode = treeNode;
+					TreeView1.SelectedNode = camNode;
 					selectNode = TreeView1.SelectedNode;
 					TreeView1.Select();
 				}
@@ -609,8 +604,7 @@ namespace VN_D5_SwitchScreen
 		{
 			checked
 			{
-				int num = 19;
-				for (int i = 0; i <= num; i++)
+				for (int i = 0; i < 20; i++)
 				{
 					dataGridView1.Rows.Add(new object[]
 					{
@@ -638,20 +632,18 @@ namespace VN_D5_SwitchScreen
 					// Flattens the whole tree, default-view groups included, so that a slot can
 					// match a node at any depth.
 					TreeNode[] allNode = GetAllNode(TreeView1.Nodes);
-					int num = 0;
-					int num2 = 19;
-					for (int i = 0; i <= num2; i++)
+					int numMismatch = 0;
+					for (int i = 0; i < 20; i++)
 					{
 						if (!string.IsNullOrEmpty(dataGridView1.Rows[i].Cells[0].Value.ToString()))
 						{
-							bool flag = false;
-							TreeNode[] array = allNode;
-							int num3 = 0;
+							bool match = false;
+							int j = 0;
 							for (;;)
 							{
-								if (num3 < array.Length)
+								if (j < allNode.Length)
 								{
-									TreeNode treeNode = array[num3];
+									TreeNode treeNode = allNode[j];
 									// Stops at the first node with this code, so the name is
 									// compared only against that node.
 									if ((string)treeNode.Tag == (string)dataGridView1.Rows[i].Cells[0].Value)
@@ -660,12 +652,12 @@ namespace VN_D5_SwitchScreen
 										{
 											break;
 										}
-										flag = true;
+										match = true;
 										break;
 									}
 									else
 									{
-										num3++;
+										j++;
 									}
 								}
 								else
@@ -673,18 +665,18 @@ namespace VN_D5_SwitchScreen
 									break;
 								}
 							}
-							if (flag)
+							if (match)
 							{
 								dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.Black;
 							}
 							else
 							{
-								num++;
+								numMismatch++;
 								dataGridView1.Rows[i].Cells[2].Style.ForeColor = Color.Red;
 							}
 						}
 					}
-					if (num > 0)
+					if (numMismatch > 0)
 					{
 						MessageBox.Show("名前が変更、または削除されたカメラ、ビュー、シーケンシャルがあります。" + Environment.NewLine + "お気に入りの再登録を行ってください。", "確認");
 					}
@@ -702,15 +694,15 @@ namespace VN_D5_SwitchScreen
 			{
 				if (curRow >= 0 && curRow < 20 && moveRow >= 0 && moveRow < 20)
 				{
-					string value = dataGridView1[2, moveRow].Value.ToString();
+					string name = dataGridView1[2, moveRow].Value.ToString();
 					Color foreColor = dataGridView1[2, moveRow].Style.ForeColor;
-					string value2 = dataGridView1[0, moveRow].Value.ToString();
+					string code = dataGridView1[0, moveRow].Value.ToString();
 					dataGridView1[2, moveRow].Value = dataGridView1[2, curRow].Value;
 					dataGridView1[2, moveRow].Style.ForeColor = dataGridView1[2, curRow].Style.ForeColor;
 					dataGridView1[0, moveRow].Value = dataGridView1[0, curRow].Value;
-					dataGridView1[2, curRow].Value = value;
+					dataGridView1[2, curRow].Value = name;
 					dataGridView1[2, curRow].Style.ForeColor = foreColor;
-					dataGridView1[0, curRow].Value = value2;
+					dataGridView1[0, curRow].Value = code;
 				}
 			}
 		}
@@ -726,8 +718,7 @@ namespace VN_D5_SwitchScreen
 			checked
 			{
 				numCam = 0;
-				int num = 255;
-				for (int i = 0; i <= num; i++)
+				for (int i = 0; i < 256; i++)
 				{
 					if (CommonClass.JudgeRegCam(xmlReadWrite.Camera[i]))
 					{
@@ -746,22 +737,20 @@ namespace VN_D5_SwitchScreen
 		private TreeNode[] SetNodeView()
 		{
 			List<TreeNode> list = new List<TreeNode>();
-			TreeNode treeNode = new TreeNode("<デフォルトビュー>");
-			TreeNode[] nodes = SetNodeDefView();
-			treeNode.Nodes.AddRange(nodes);
-			list.Add(treeNode);
+			TreeNode defNode = new TreeNode("<デフォルトビュー>");
+			defNode.Nodes.AddRange(SetNodeDefView());
+			list.Add(defNode);
 			checked
 			{
 				numView = 0;
-				int num = 63;
-				for (int i = 0; i <= num; i++)
+				for (int i = 0; i < 64; i++)
 				{
 					if (CommonClass.JudgeRegView(xmlReadWrite.View[i], xmlReadWrite.Camera))
 					{
 						numView++;
-						TreeNode treeNode2 = new TreeNode(xmlReadWrite.View[i].ViewName);
-						treeNode2.Tag = CommonClass.ChgCamViewSeqNo(2, xmlReadWrite.View[i].ViewNo);
-						list.Add(treeNode2);
+						TreeNode treeNode = new TreeNode(xmlReadWrite.View[i].ViewName);
+						treeNode.Tag = CommonClass.ChgCamViewSeqNo(2, xmlReadWrite.View[i].ViewNo);
+						list.Add(treeNode);
 					}
 				}
 				return list.ToArray();
@@ -771,22 +760,20 @@ namespace VN_D5_SwitchScreen
 		private TreeNode[] SetNodeSeq()
 		{
 			List<TreeNode> list = new List<TreeNode>();
-			TreeNode treeNode = new TreeNode("<デフォルトシーケンシャル>");
-			TreeNode[] nodes = SetNodeDefSeq();
-			treeNode.Nodes.AddRange(nodes);
-			list.Add(treeNode);
+			TreeNode defNode = new TreeNode("<デフォルトシーケンシャル>");
+			defNode.Nodes.AddRange(SetNodeDefSeq());
+			list.Add(defNode);
 			checked
 			{
 				numSeq = 0;
-				int num = 15;
-				for (int i = 0; i <= num; i++)
+				for (int i = 0; i < 16; i++)
 				{
 					if (JudgeRegSeq(xmlReadWrite.Seq[i].SeqNo))
 					{
 						numSeq++;
-						TreeNode treeNode2 = new TreeNode(xmlReadWrite.Seq[i].SeqName);
-						treeNode2.Tag = CommonClass.ChgCamViewSeqNo(3, xmlReadWrite.Seq[i].SeqNo);
-						list.Add(treeNode2);
+						TreeNode treeNode = new TreeNode(xmlReadWrite.Seq[i].SeqName);
+						treeNode.Tag = CommonClass.ChgCamViewSeqNo(3, xmlReadWrite.Seq[i].SeqNo);
+						list.Add(treeNode);
 					}
 				}
 				return list.ToArray();
@@ -795,75 +782,69 @@ namespace VN_D5_SwitchScreen
 
 		private TreeNode[] SetNodeDefView()
 		{
-			TreeNode treeNode = new TreeNode("4(2x2)");
-			TreeNode treeNode2 = new TreeNode("6(3x2)");
-			TreeNode treeNode3 = new TreeNode("9(3x3)");
-			TreeNode treeNode4 = new TreeNode("12(4x3)");
-			TreeNode treeNode5 = new TreeNode("16(4x4)");
+			TreeNode div4Node = new TreeNode("4(2x2)");
+			TreeNode div6Node = new TreeNode("6(3x2)");
+			TreeNode div9Node = new TreeNode("9(3x3)");
+			TreeNode div12Node = new TreeNode("12(4x3)");
+			TreeNode div16Node = new TreeNode("16(4x4)");
 			checked
 			{
 				// The group counts per division (64, 43, 29, 22, 16) are each the smallest that
 				// reach camera 255. For example, 9*29 = 261, which gets clamped to 256. Groups
 				// with no registered camera are left out of the tree.
-				int num = 63;
-				for (int i = 0; i <= num; i++)
+				for (int i = 0; i < 64; i++)
 				{
 					if (JudgeDefViewExist(4000 + i))
 					{
-						TreeNode treeNode6 = new TreeNode("Def.Div.4-" + Convert.ToString(i + 1));
-						treeNode6.Tag = CommonClass.ChgCamViewSeqNo(2, 4000 + i);
-						treeNode.Nodes.Add(treeNode6);
+						TreeNode treeNode = new TreeNode("Def.Div.4-" + Convert.ToString(i + 1));
+						treeNode.Tag = CommonClass.ChgCamViewSeqNo(2, 4000 + i);
+						div4Node.Nodes.Add(treeNode);
 					}
 				}
-				int num2 = 42;
-				for (int j = 0; j <= num2; j++)
+				for (int j = 0; j < 43; j++)
 				{
 					if (JudgeDefViewExist(6000 + j))
 					{
-						TreeNode treeNode7 = new TreeNode("Def.Div.6-" + Convert.ToString(j + 1));
-						treeNode7.Tag = CommonClass.ChgCamViewSeqNo(2, 6000 + j);
-						treeNode2.Nodes.Add(treeNode7);
+						TreeNode treeNode = new TreeNode("Def.Div.6-" + Convert.ToString(j + 1));
+						treeNode.Tag = CommonClass.ChgCamViewSeqNo(2, 6000 + j);
+						div6Node.Nodes.Add(treeNode);
 					}
 				}
-				int num3 = 28;
-				for (int k = 0; k <= num3; k++)
+				for (int k = 0; k < 29; k++)
 				{
 					if (JudgeDefViewExist(9000 + k))
 					{
-						TreeNode treeNode8 = new TreeNode("Def.Div.9-" + Convert.ToString(k + 1));
-						treeNode8.Tag = CommonClass.ChgCamViewSeqNo(2, 9000 + k);
-						treeNode3.Nodes.Add(treeNode8);
+						TreeNode treeNode = new TreeNode("Def.Div.9-" + Convert.ToString(k + 1));
+						treeNode.Tag = CommonClass.ChgCamViewSeqNo(2, 9000 + k);
+						div9Node.Nodes.Add(treeNode);
 					}
 				}
-				int num4 = 21;
-				for (int l = 0; l <= num4; l++)
+				for (int l = 0; l < 22; l++)
 				{
 					if (JudgeDefViewExist(12000 + l))
 					{
-						TreeNode treeNode9 = new TreeNode("Def.Div.12-" + Convert.ToString(l + 1));
-						treeNode9.Tag = CommonClass.ChgCamViewSeqNo(2, 12000 + l);
-						treeNode4.Nodes.Add(treeNode9);
+						TreeNode treeNode = new TreeNode("Def.Div.12-" + Convert.ToString(l + 1));
+						treeNode.Tag = CommonClass.ChgCamViewSeqNo(2, 12000 + l);
+						div12Node.Nodes.Add(treeNode);
 					}
 				}
-				int num5 = 15;
-				for (int m = 0; m <= num5; m++)
+				for (int m = 0; m < 16; m++)
 				{
 					if (JudgeDefViewExist(16000 + m))
 					{
-						TreeNode treeNode10 = new TreeNode("Def.Div.16-" + Convert.ToString(m + 1));
-						treeNode10.Tag = CommonClass.ChgCamViewSeqNo(2, 16000 + m);
-						treeNode5.Nodes.Add(treeNode10);
+						TreeNode treeNode = new TreeNode("Def.Div.16-" + Convert.ToString(m + 1));
+						treeNode.Tag = CommonClass.ChgCamViewSeqNo(2, 16000 + m);
+						div16Node.Nodes.Add(treeNode);
 					}
 				}
-				TreeNode[] result = new TreeNode[]
+				return new TreeNode[]
 				{
-					treeNode,
-					treeNode2,
-					treeNode3,
-					treeNode4,
-					treeNode5
+					div4Node,
+					div6Node,
+					div9Node,
+					div12Node,
+					div16Node
 				};
-				return result;
 			}
 		}
 
@@ -873,30 +854,29 @@ namespace VN_D5_SwitchScreen
 		/// </summary>
 		private TreeNode[] SetNodeDefSeq()
 		{
-			TreeNode treeNode = new TreeNode("Def.Seq.camera");
-			treeNode.Tag = CommonClass.ChgCamViewSeqNo(3, 101);
-			TreeNode treeNode2 = new TreeNode("Def.Seq.Div.4");
+			TreeNode camSeqNode = new TreeNode("Def.Seq.camera");
+			camSeqNode.Tag = CommonClass.ChgCamViewSeqNo(3, 101);
+			TreeNode div4SeqNode = new TreeNode("Def.Seq.Div.4");
 			checked
 			{
-				treeNode2.Tag = CommonClass.ChgCamViewSeqNo(3, 104);
-				TreeNode treeNode3 = new TreeNode("Def.Seq.Div.6");
-				treeNode3.Tag = CommonClass.ChgCamViewSeqNo(3, 106);
-				TreeNode treeNode4 = new TreeNode("Def.Seq.Div.9");
-				treeNode4.Tag = CommonClass.ChgCamViewSeqNo(3, 109);
-				TreeNode treeNode5 = new TreeNode("Def.Seq.Div.12");
-				treeNode5.Tag = CommonClass.ChgCamViewSeqNo(3, 112);
-				TreeNode treeNode6 = new TreeNode("Def.Seq.Div.16");
-				treeNode6.Tag = CommonClass.ChgCamViewSeqNo(3, 116);
-				TreeNode[] result = new TreeNode[]
+				div4SeqNode.Tag = CommonClass.ChgCamViewSeqNo(3, 104);
+				TreeNode div6SeqNode = new TreeNode("Def.Seq.Div.6");
+				div6SeqNode.Tag = CommonClass.ChgCamViewSeqNo(3, 106);
+				TreeNode div9SeqNode = new TreeNode("Def.Seq.Div.9");
+				div9SeqNode.Tag = CommonClass.ChgCamViewSeqNo(3, 109);
+				TreeNode div12SeqNode = new TreeNode("Def.Seq.Div.12");
+				div12SeqNode.Tag = CommonClass.ChgCamViewSeqNo(3, 112);
+				TreeNode div16SeqNode = new TreeNode("Def.Seq.Div.16");
+				div16SeqNode.Tag = CommonClass.ChgCamViewSeqNo(3, 116);
+				return new TreeNode[]
 				{
-					treeNode,
-					treeNode2,
-					treeNode3,
-					treeNode4,
-					treeNode5,
-					treeNode6
+					camSeqNode,
+					div4SeqNode,
+					div6SeqNode,
+					div9SeqNode,
+					div12SeqNode,
+					div16SeqNode
 				};
-				return result;
 			}
 		}
 
@@ -907,10 +887,9 @@ namespace VN_D5_SwitchScreen
 		private TreeNode[] GetAllNode(TreeNodeCollection top)
 		{
 			List<TreeNode> list = new List<TreeNode>();
-			TreeNode[] result;
 			if (top == null)
 			{
-				result = list.ToArray();
+				return list.ToArray();
 			}
 			else
 			{
@@ -924,10 +903,9 @@ namespace VN_D5_SwitchScreen
 							list.AddRange(GetAllNode(treeNode.Nodes));
 						}
 					}
-					result = list.ToArray();
+					return list.ToArray();
 				}
 			}
-			return result;
 		}
 
 		/// <summary>
@@ -988,8 +966,7 @@ namespace VN_D5_SwitchScreen
 				{
 					if (xmlReadWrite.Seq[no].Pattern == 1 || xmlReadWrite.Seq[no].Pattern == 4 || xmlReadWrite.Seq[no].Pattern == 6 || xmlReadWrite.Seq[no].Pattern == 9 || xmlReadWrite.Seq[no].Pattern == 12 || xmlReadWrite.Seq[no].Pattern == 16)
 					{
-						int num = 15;
-						for (int i = 0; i <= num; i++)
+						for (int i = 0; i < 16; i++)
 						{
 							if (xmlReadWrite.Seq[no].CamViewNo[i] != -1)
 							{
@@ -1038,8 +1015,8 @@ namespace VN_D5_SwitchScreen
 			bool result = false;
 			checked
 			{
-				int num = viewNo / 1000;
-				switch (num)
+				int division = viewNo / 1000;
+				switch (division)
 				{
 				case 4:
 				case 6:
@@ -1047,22 +1024,20 @@ namespace VN_D5_SwitchScreen
 				case 12:
 				case 16:
 				{
-					int num2 = viewNo % 1000;
-					if (num2 < 0)
+					int group = viewNo % 1000;
+					if (group < 0)
 					{
 						return result;
 					}
-					int num3 = num * num2;
-					int num4 = num * (num2 + 1);
+					int firstCam = division * group;
+					int endCam = division * (group + 1);
 					// The last group of a division count can run past 256 cameras. For example,
 					// 6*43 = 258, so the end is clamped to keep the index inside Camera.
-					if (num4 > 256)
+					if (endCam > 256)
 					{
-						num4 = 256;
+						endCam = 256;
 					}
-					int num5 = num3;
-					int num6 = num4 - 1;
-					for (int i = num5; i <= num6; i++)
+					for (int i = firstCam; i < endCam; i++)
 					{
 						if (CommonClass.JudgeRegCam(xmlReadWrite.Camera[i]))
 						{

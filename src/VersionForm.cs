@@ -22,13 +22,13 @@ namespace VN_D5_SwitchScreen
     {
       this.lblProduct.Text = "VN-D5 画面切り替えツール";
       Version version = Assembly.GetExecutingAssembly().GetName().Version;
-      this.lblVer.Text = "SPL3386 Version" + (object) version;
+      this.lblVer.Text = "SPL3386 Version" + version;
       // The doubled ampersand is needed because a Label would otherwise treat a single & as a
       // mnemonic prefix.
       this.lblCorp.Text = "(C)2018 DORMELIA Public && Industrial Systems Corporation";
       // The about box shows whatever icon the running executable carries.
       using (Icon icon = Icon.ExtractAssociatedIcon(Process.GetCurrentProcess().MainModule.FileName))
-        this.pictureBox1.Image = (Image) ((Icon) icon).ToBitmap();
+        this.pictureBox1.Image = icon.ToBitmap();
     }
 
     private void btnOK_Click(object sender, EventArgs e) => this.Close();
@@ -82,11 +82,11 @@ namespace VN_D5_SwitchScreen
       this.AutoScaleDimensions = new SizeF(6f, 12f);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.ClientSize = new Size(437, 120);
-      this.Controls.Add((Control) this.lblCorp);
-      this.Controls.Add((Control) this.pictureBox1);
-      this.Controls.Add((Control) this.lblVer);
-      this.Controls.Add((Control) this.lblProduct);
-      this.Controls.Add((Control) this.btnOK);
+      this.Controls.Add(this.lblCorp);
+      this.Controls.Add(this.pictureBox1);
+      this.Controls.Add(this.lblVer);
+      this.Controls.Add(this.lblProduct);
+      this.Controls.Add(this.btnOK);
       this.FormBorderStyle = FormBorderStyle.FixedSingle;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
