@@ -50,7 +50,7 @@ namespace VN_D5_SwitchScreen
         /// <summary>
         /// ボタン幅比率
         /// </summary>
-        private double withRatioBtn;
+        private double widthRatioBtn;
 
         /// <summary>
         /// ボタン高さ比率
@@ -60,7 +60,7 @@ namespace VN_D5_SwitchScreen
         /// <summary>
         /// グループボックス幅比率
         /// </summary>
-        private double withRatioGrp;
+        private double widthRatioGrp;
 
         /// <summary>
         /// グループボックス高さ比率
@@ -70,32 +70,32 @@ namespace VN_D5_SwitchScreen
         /// <summary>
         /// グループボックスX座標比率
         /// </summary>
-        private double xRationGrp;
+        private double xRatioGrp;
 
         /// <summary>
         /// グループボックスY座標比率
         /// </summary>
-        private double yRationGrp;
+        private double yRatioGrp;
 
         /// <summary>
         /// デコーダー選択コンボボックスX座標比率
         /// </summary>
-        private double xRationDecCmb;
+        private double xRatioDecCmb;
 
         /// <summary>
         /// デコーダー選択コンボボックスY座標比率
         /// </summary>
-        private double yRationDecCmb;
+        private double yRatioDecCmb;
 
         /// <summary>
         /// ボタンX座標比率
         /// </summary>
-        private double[] xRationBtn = new double[20];
+        private double[] xRatioBtn = new double[20];
 
         /// <summary>
         /// ボタンY座標比率
         /// </summary>
-        private double[] yRationBtn = new double[20];
+        private double[] yRatioBtn = new double[20];
 
         /// <summary>
         /// 初期Form幅
@@ -773,15 +773,15 @@ namespace VN_D5_SwitchScreen
                 // All positions and sizes are rebuilt from ratios taken against the 720x560 design
                 // size, so repeated resizes never accumulate rounding error from the previous
                 // layout.
-                this.groupBox1.Width = (int)(this.withRatioGrp * this.Width);
+                this.groupBox1.Width = (int)(this.widthRatioGrp * this.Width);
                 this.groupBox1.Height = (int)(this.heightRatioGrp * this.Height);
-                p.X = (int)(this.xRationGrp * this.Width);
-                p.Y = (int)(this.yRationGrp * this.Height);
+                p.X = (int)(this.xRatioGrp * this.Width);
+                p.Y = (int)(this.yRatioGrp * this.Height);
                 this.groupBox1.Location = p;
 
                 // デコーダー選択コンボボックスX座標変更
-                p.X = (int)(this.xRationDecCmb * this.Width);
-                p.Y = (int)(this.yRationDecCmb * this.Height);
+                p.X = (int)(this.xRatioDecCmb * this.Width);
+                p.Y = (int)(this.yRatioDecCmb * this.Height);
                 this.comboDecorder.Location = p;
 
                 // 切り替えコンボボックスX座標変更
@@ -791,10 +791,10 @@ namespace VN_D5_SwitchScreen
                 // ボタンリサイズ
                 for (int i = 0; i < 20; i++)
                 {
-                    this.favBtnCtl[i].Width = (int)(this.withRatioBtn * this.Width);
+                    this.favBtnCtl[i].Width = (int)(this.widthRatioBtn * this.Width);
                     this.favBtnCtl[i].Height = (int)(this.heightRatioBtn * this.Height);
-                    p.X = (int)(this.xRationBtn[i] * this.Width);
-                    p.Y = (int)(this.yRationBtn[i] * this.Height);
+                    p.X = (int)(this.xRatioBtn[i] * this.Width);
+                    p.Y = (int)(this.yRatioBtn[i] * this.Height);
                     this.favBtnCtl[i].Location = p;
                     // Font size scales with width only; at large size (1080 wide) a default font
                     // grows by a factor of 1.5.
@@ -911,14 +911,14 @@ namespace VN_D5_SwitchScreen
         private void GetCtlSizePos()
         {
             // Form縦横で比率を求める
-            this.withRatioGrp = (double)this.groupBox1.Width / this.defFormWidth;
+            this.widthRatioGrp = (double)this.groupBox1.Width / this.defFormWidth;
             // Ratios are divided by the design form size rather than the current one, so this must
             // run before any size change, which is why Form_Load calls it before ChgFormSize.
             this.heightRatioGrp = (double)this.groupBox1.Height / this.defFormHeight;
-            this.xRationGrp = (double)this.groupBox1.Location.X / this.defFormWidth;
-            this.yRationGrp = (double)this.groupBox1.Location.Y / this.defFormHeight;
-            this.xRationDecCmb = (double)this.comboDecorder.Location.X / this.defFormWidth;
-            this.yRationDecCmb = (double)this.comboDecorder.Location.Y / this.defFormHeight;
+            this.xRatioGrp = (double)this.groupBox1.Location.X / this.defFormWidth;
+            this.yRatioGrp = (double)this.groupBox1.Location.Y / this.defFormHeight;
+            this.xRatioDecCmb = (double)this.comboDecorder.Location.X / this.defFormWidth;
+            this.yRatioDecCmb = (double)this.comboDecorder.Location.Y / this.defFormHeight;
 
             foreach (Control ctl in this.groupBox1.Controls)
             {
@@ -934,13 +934,13 @@ namespace VN_D5_SwitchScreen
             this.defFontNameBtn = this.favBtnCtl[0].Font.Name;
             this.defFontSizeBtn = this.favBtnCtl[0].Font.Size;
 
-            this.withRatioBtn = (double)this.favBtnCtl[0].Width / this.defFormWidth;
+            this.widthRatioBtn = (double)this.favBtnCtl[0].Width / this.defFormWidth;
             this.heightRatioBtn = (double)this.favBtnCtl[0].Height / this.defFormHeight;
 
             for (int i = 0; i < 20; i++)
             {
-                this.xRationBtn[i] = (double)this.favBtnCtl[i].Location.X / this.defFormWidth;
-                this.yRationBtn[i] = (double)this.favBtnCtl[i].Location.Y / this.defFormHeight;
+                this.xRatioBtn[i] = (double)this.favBtnCtl[i].Location.X / this.defFormWidth;
+                this.yRatioBtn[i] = (double)this.favBtnCtl[i].Location.Y / this.defFormHeight;
             }
         }
 
@@ -1155,27 +1155,27 @@ namespace VN_D5_SwitchScreen
             // controls.
             this.btnResize = true;
 
-            double perEnBl = 0.0;
+            double sizePer = 0.0;
 
             switch (sizeType)
             {
                 case 1:
                     this.SetChkScr(true, false, false);
-                    perEnBl = 1.5;
+                    sizePer = 1.5;
                     break;
 
                 case 2:
                     this.SetChkScr(false, true, false);
-                    perEnBl = 1.0;
+                    sizePer = 1.0;
                     break;
 
                 case 3:
                     this.SetChkScr(false, false, true);
-                    perEnBl = 0.67;
+                    sizePer = 0.67;
                     break;
             }
-            this.Height = (int)(this.defFormHeight * perEnBl);
-            this.Width = (int)(this.defFormWidth * perEnBl);
+            this.Height = (int)(this.defFormHeight * sizePer);
+            this.Width = (int)(this.defFormWidth * sizePer);
 
             // Saved before ChgHeightSize, which reads ScrSize to pick the height for five rows.
             this.xmlReadWrite.Screen.ScrSize = sizeType;
