@@ -325,7 +325,6 @@ namespace VN_D5_SwitchScreen
                     this.decorder[i].Favorite[j] = new FavoriteInf();
                 }
             }
-            this.auth = new Auth();
             for (int i = 0; i < 256; i++)
             {
                 this.camera[i] = new CameraInf();
@@ -934,7 +933,6 @@ namespace VN_D5_SwitchScreen
         private bool SetAuthInf()
         {
             String Path = String.Empty;
-            String Value = String.Empty;
 
             //Key
             Path = "//Auth/Key";
